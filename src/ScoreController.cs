@@ -217,10 +217,9 @@ public class ScoreController : MonoBehaviour
         ChangeToTrophy();
         credits.SetActive(false);
         Instructions.SetActive(false);
+        InstructionBtn.SetActive(true);
         MenuOpen(true);
         hsText.gameObject.SetActive(false);
-        // Runs after ChangeToTrophy, so the title ends up hidden.
-        GameTitleText.gameObject.SetActive(false);
     }
     
     void MenuOpen(bool a)

@@ -48,7 +48,9 @@ public class ScoreControllerTests
     {
         var host = new Host();
         host.Press("trophy");
-        Assert.Equal("start exit TrophyButton PlayerPref CreditsBtn InstructionBtn", host.Press("back"));
+        Assert.Equal(Menu, host.Press("back"));
+        host.Press("instructions");
+        Assert.Equal(Menu, host.Press("back"));
     }
 
     [Fact]
