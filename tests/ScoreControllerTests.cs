@@ -15,12 +15,9 @@ public class ScoreControllerTests
     }
 
     [Fact]
-    public void StartShowsTheMenuAndSeedsTheDefaults()
+    public void StartShowsTheMenu()
     {
-        var host = new Host();
-        Assert.Equal(Menu, host.Shown());
-        Assert.Equal(5, host.Asset._highScoresList.Count);
-        Assert.Equal("Jan", host.Asset._highScoresList[0].Name);
+        Assert.Equal(Menu, new Host().Shown());
     }
 
     [Fact]
@@ -38,7 +35,7 @@ public class ScoreControllerTests
     }
 
     [Fact]
-    public void TrophyShowsTheTable()
+    public void TrophyShowsTheSeededDefaults()
     {
         Assert.Equal("back TrophyButton PlayerPref CreditsBtn InstructionBtn hsText\nHighScore: \n" + Defaults, new Host().Press("trophy"));
     }
