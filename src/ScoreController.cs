@@ -158,11 +158,11 @@ public class ScoreController : MonoBehaviour
 
         }
      
-            // With free places left and no insert done, a score below the current last entry is
+            // With free places left and no insert done, a score not above the current last entry is
             // appended.
             if (hs._highScoresList.Count < 5)
             {
-                if (ScoreGui.GetFinalScore() < hs._highScoresList.Last().Score)
+                if (ScoreGui.GetFinalScore() <= hs._highScoresList.Last().Score)
                 {
                     hs._highScoresList.Add(new HighScore.PlayerScore(ScoreGui.GetFinalScore(), _nickStr));
                 }
