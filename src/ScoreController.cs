@@ -147,7 +147,7 @@ public class ScoreController : MonoBehaviour
             {
                 hs._highScoresList.Insert(hs._highScoresList.IndexOf(getScoreList), new HighScore.PlayerScore(ScoreGui.GetFinalScore(), _nickStr));
                 // Keeps at most five entries by dropping the lowest one.
-                if (hs._highScoresList.Count > 5)
+                if (hs._highScoresList.Count > _maxHighscorePlace)
                 {
                     hs._highScoresList.Remove(hs._highScoresList.Last());
                 }
@@ -160,7 +160,7 @@ public class ScoreController : MonoBehaviour
      
             // With free places left and no insert done, a score not above the current last entry is
             // appended.
-            if (hs._highScoresList.Count < 5)
+            if (hs._highScoresList.Count < _maxHighscorePlace)
             {
                 if (ScoreGui.GetFinalScore() <= hs._highScoresList.Last().Score)
                 {
