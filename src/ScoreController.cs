@@ -141,11 +141,11 @@ public class ScoreController : MonoBehaviour
       {
         // Assumes the list is sorted highest first. The new score goes before the first lower
         // entry, so it lands in the right place.
-        foreach(HighScore.PlayerScore getScoreList in hs._highScoresList)
+        foreach(HighScore.PlayerScore entry in hs._highScoresList)
         {
-            if (getScoreList.Score < ScoreGui.GetFinalScore())
+            if (entry.Score < ScoreGui.GetFinalScore())
             {
-                hs._highScoresList.Insert(hs._highScoresList.IndexOf(getScoreList), new HighScore.PlayerScore(ScoreGui.GetFinalScore(), _nickStr));
+                hs._highScoresList.Insert(hs._highScoresList.IndexOf(entry), new HighScore.PlayerScore(ScoreGui.GetFinalScore(), _nickStr));
                 // Keeps at most five entries by dropping the lowest one.
                 if (hs._highScoresList.Count > _maxHighscorePlace)
                 {
