@@ -222,10 +222,10 @@ public class ScoreController : MonoBehaviour
         hsText.gameObject.SetActive(false);
     }
     
-    void MenuOpen(bool a)
+    void MenuOpen(bool active)
     {
-        start.SetActive(a);
-        exit.SetActive(a);
+        start.SetActive(active);
+        exit.SetActive(active);
     }
 
     public void NewScore()
