@@ -186,16 +186,16 @@ public class ScoreController : MonoBehaviour
         hsText.text = "HighScore: \n";
         for (int i = 0; i < _maxHighscorePlace; i++)
         {
-            string pom = string.Empty;
-            string pom2 = string.Empty;
+            string nameText = string.Empty;
+            string scoreText = string.Empty;
             // Always prints five lines. Places past the list count show an empty name and score.
             if (hs._highScoresList.Count - i >= 1)
             {
-                pom = hs._highScoresList[i].Name;
+                nameText = hs._highScoresList[i].Name;
                 // "0" prints no decimals, so 997.6 shows as 998.
-                pom2 = hs._highScoresList[i].Score.ToString("0");
+                scoreText = hs._highScoresList[i].Score.ToString("0");
             }
-            hsText.text += (1 + i) + ". " + pom + " - " + pom2 + "\n";
+            hsText.text += (1 + i) + ". " + nameText + " - " + scoreText + "\n";
         }        
    
     }
